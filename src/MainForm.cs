@@ -476,11 +476,11 @@ namespace ZLogMonitor.Gui
         {
             var text       = _LogViewer.FindText;
             var option     = _LogViewer.FindFlags;
-            var wrapAround = true;
-            if ( Dialogs.FindTextForm.Open( ref text, ref option, ref wrapAround) )
+            var forward    = true;
+            if ( Dialogs.FindTextForm.Open( ref text, ref option, ref forward) )
             {
                 using (new Helper.WaitCursor())
-                    if ( !_LogViewer.Find(text, option, wrapAround) )
+                    if ( !_LogViewer.Find(text, option, forward) )
                     {
                         SetNoteText("Text not found");
                         SystemSounds.Beep.Play();

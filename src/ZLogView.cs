@@ -21,6 +21,8 @@ namespace ZLogMonitor.Gui
     public string Text;
   }
 
+  public delegate void ZLogEventHandler(object sender, ZLogEvent e);
+
   #endregion
 
   public partial class ZLogView : UserControl
@@ -568,9 +570,8 @@ namespace ZLogMonitor.Gui
       {
         _HighliteText = text;
         _HighliteStartPos.Clear();
-        // Index 0 is set before any hit exists. HighlightGotoNext therefore first moves to the
-        // second hit, and HighlightGotoPrevious stops at index 0.
-        _LastHighliteIndex = 0;
+        // No hit is current yet, so HighlightGotoNext first moves to the first hit.
+        _LastHighliteIndex = -1;
 
         _Sct.Invoke(new MethodInvoker(() =>
         {

@@ -202,15 +202,7 @@ namespace ZLogMonitor.Gui.Wpf.Context
         /// </summary>
         public string GetFileSize(long byteCount)
         {
-            string size = "0 Bytes";
-            if (byteCount >= 1048576.0)
-                size = string.Format("{0:##.##}", byteCount / 1048576.0) + " MiB";
-            else if (byteCount >= 1024.0)
-                size = string.Format("{0:##.##}", byteCount / 1024.0) + " KiB";
-            else if (byteCount > 0 && byteCount < 1024.0)
-                size = byteCount.ToString() + " Bytes";
-
-            return size;
+            return ZLogMonitor.Common.CommonUtil.GetFileSize(byteCount);
         }
     }
 }

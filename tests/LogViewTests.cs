@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ScintillaNET;
+using Xunit;
+using ZLogMonitor.Gui;
+using ZLogMonitor.Gui.Helper;
+
+namespace ZLogMonitor.Tests
+{
+    /// <summary>
+    /// The jobs of the log view, on a log opened in the main window.
+    /// </summary>
+    public class LogViewTests
+    {
+        private const string _Log = "start\nhit one\nmiddle\nhit two\nend\n";
+
+        [Fact]
+        public void Follow_AppendTruncateAndDeleteReachTheView()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(_Log))
+                {
+                    File.AppendAllText(app.LogFile, "appended\n");
+                    Ui.WaitFor(() => app.Editor.Text == _Log + "appended\n");
+                    File.WriteAllText(app.LogFile, "short\n");
+                    Ui.WaitFor(() => app.Editor.Text == "short\n");
+                    File.Delete(app.LogFile);
+                    Ui.WaitFor(() => app.Editor.Text == "");
+                }
+            });
+        }
+
+        [Fact]
+        public void Highlite_WalksTheHitsFromTheFirst()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(_Log))
+                {
+                    Task marking = app.View.Higlight("hit");
+                    Ui.WaitFor(() => marking.IsCompleted);
+                    int first = _Log.IndexOf("hit"), second = _Log.LastIndexOf("hit");
+                    Assert.False(app.View.HighlightGotoPrevious());
+                    Assert.True(app.View.HighlightGotoNext());
+                    Assert.Equal(first, app.Editor.CurrentPosition);
+                    Assert.True(app.View.HighlightGotoNext());
+                    Assert.Equal(second, app.Editor.CurrentPosition);
+                    Assert.False(app.View.HighlightGotoNext());
+                    Assert.True(app.View.HighlightGotoPrevious());
+                    Assert.Equal(first, app.Editor.CurrentPosition);
+                }
+            });
+        }
+
+        [Fact]
+        public void Find_SelectsMatchesInBothDirections()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(_Log))
+                {
+                    int first = _Log.IndexOf("hit"), second = _Log.LastIndexOf("hit");
+                    // The caret is at the end after loading, so only backwards finds something.
+                    Assert.False(app.View.Find("hit", SearchFlags.None, true));
+                    Assert.True(app.View.Find("hit", SearchFlags.None, false));
+                    Assert.Equal(second, app.Editor.AnchorPosition);
+                    Assert.True(app.View.FindPrevious());
+                    Assert.Equal(first, app.Editor.AnchorPosition);
+                    Assert.Equal(first + 3, app.Editor.CurrentPosition);
+                    Assert.True(app.View.FindNext());
+                    Assert.Equal(second, app.Editor.AnchorPosition);
+                    Assert.False(app.View.Find("missing", SearchFlags.None, false));
+                }
+            });
+        }
+
+        [Fact]
+        public void CopyText_PutsTheSelectionOnTheClipboard()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(_Log))
+                {
+                    app.View.Find("middle", SearchFlags.None, false);
+                    app.Click("MiCopyText");
+                    Assert.Equal("middle", Clipboard.GetText());
+                }
+            });
+        }
+
+        [Fact]
+        public void VirtualClear_EmptiesTheViewOnlyAndNewLinesStillArrive()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(_Log))
+                {
+                    app.Click("MiVirtualClear");
+                    Assert.DoesNotContain("start", app.Editor.Text);
+                    File.AppendAllText(app.LogFile, "later\n");
+                    Ui.WaitFor(() => app.Editor.Text.EndsWith("later\n"));
+                    Assert.Equal(_Log + "later\n", File.ReadAllText(app.LogFile));
+                }
+            });
+        }
+
+        [Fact]
+        public void Warp_TogglesLineWrapping()
+        {
+            Ui.Run(() =>
+            {
+                using (App app = new App(new string('w', 2000) + "\nend\n"))
+                {
+                    bool before = app.View.EnableWarpText;
+                    app.Click("MiWarp");
+                    Assert.Equal(!before, app.View.EnableWarpText);
+                    Assert.Equal(before ? WrapMode.None : WrapMode.Word, app.Editor.WrapMode);
+                    app.Click("MiWarp");
+                    Assert.Equal(before, app.View.EnableWarpText);
+                }
+            });
+        }
+
+        [Fact]
+        public void Colouring_MarksErrorAndWarnLinesWithTheDefaultPatterns()
+        {
+            const string text = "ok\nan ERROR here\nwarn: low disk\nException thrown, warn too\nfine\n";
+            using (ZHighlighter highlighter = new ZHighlighter())
+            {
+                List<ZHighlighter.IndicatorMatches> matches = highlighter.StartHighlightAsync(text).Result;
+                Assert.Equal(new[] { ZHighlighter.LineType.Error, ZHighlighter.LineType.Warn, ZHighlighter.LineType.Error },
+                    matches.Select(m => m.LType).ToArray());
+                Assert.Equal(text.IndexOf("an ERROR"), matches[0].Start);
+                // A second scan covers only what was appended since.
+                Assert.Empty(highlighter.StartHighlightAsync(text + "more\n").Result);
+            }
+            Ui.Run(() =>
+            {
+                using (App app = new App(text))
+                {
+                    ToolStripItem status = app.Item("stripBackground");
+                    Assert.Equal("syntax highlighting starting..", status.Text);
+                    Ui.WaitFor(() => !status.Visible);
+                }
+            });
+        }
+    }
+}
