@@ -126,17 +126,17 @@ namespace ZLogMonitor.Tests
         }
 
         [Fact]
-        public void Colouring_MarksErrorAndWarnLinesWithTheDefaultPatterns()
+        public async Task Colouring_MarksErrorAndWarnLinesWithTheDefaultPatterns()
         {
             const string text = "ok\nan ERROR here\nwarn: low disk\nException thrown, warn too\nfine\n";
             using (ZHighlighter highlighter = new ZHighlighter())
             {
-                List<ZHighlighter.IndicatorMatches> matches = highlighter.StartHighlightAsync(text).Result;
+                List<ZHighlighter.IndicatorMatches> matches = await highlighter.StartHighlightAsync(text);
                 Assert.Equal(new[] { ZHighlighter.LineType.Error, ZHighlighter.LineType.Warn, ZHighlighter.LineType.Error },
                     matches.Select(m => m.LType).ToArray());
                 Assert.Equal(text.IndexOf("an ERROR"), matches[0].Start);
                 // A second scan covers only what was appended since.
-                Assert.Empty(highlighter.StartHighlightAsync(text + "more\n").Result);
+                Assert.Empty(await highlighter.StartHighlightAsync(text + "more\n"));
             }
             Ui.Run(() =>
             {
