@@ -759,14 +759,14 @@ namespace ZLogMonitor.Gui
       {
         if (value)
         {
-          // The top line is kept across wrap changes. Turning wrap off converts the visual line to
-          // its document line first, because visual numbering collapses when wrap is off.
-          int FirstVisibleLine = _Sct.FirstVisibleLine;
+          // The top line is kept across wrap changes. Its document line is taken first and turned
+          // into its visual line once wrapped, because visual numbering differs with wrap on.
+          int FirstVisibleLine = _Sct.DocLineFromVisible(_Sct.FirstVisibleLine);
           _Sct.WrapMode = WrapMode.Word;
           _Sct.WrapStartIndent = 5;
           _Sct.WrapVisualFlagLocation = WrapVisualFlagLocation.StartByText;
           _Sct.WrapVisualFlags = WrapVisualFlags.Margin;
-          _Sct.FirstVisibleLine = FirstVisibleLine;
+          _Sct.FirstVisibleLine = _Sct.Lines[FirstVisibleLine].DisplayIndex;
         }
         else
         {

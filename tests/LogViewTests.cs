@@ -74,6 +74,10 @@ namespace ZLogMonitor.Tests
                     Assert.True(app.View.FindNext());
                     Assert.Equal(second, app.Editor.AnchorPosition);
                     Assert.False(app.View.Find("missing", SearchFlags.None, false));
+                    // Edit > Find offers the last text; OK with a missing one shows the note.
+                    Ui.Answer(DialogResult.OK);
+                    app.Click("MiFind");
+                    Assert.Equal("Text not found", app.Item("stripNote").Text);
                 }
             });
         }
@@ -113,14 +117,19 @@ namespace ZLogMonitor.Tests
         {
             Ui.Run(() =>
             {
-                using (App app = new App(new string('w', 2000) + "\nend\n"))
+                string log = string.Concat(Enumerable.Range(1, 200).Select(i => i % 10 == 0 ? new string('w', 500) + "\n" : i + "\n"));
+                using (App app = new App(log))
                 {
-                    bool before = app.View.EnableWarpText;
+                    app.View.EnableWarpText = false;
+                    app.Editor.FirstVisibleLine = 100;
                     app.Click("MiWarp");
-                    Assert.Equal(!before, app.View.EnableWarpText);
-                    Assert.Equal(before ? WrapMode.None : WrapMode.Word, app.Editor.WrapMode);
+                    Assert.Equal(WrapMode.Word, app.Editor.WrapMode);
+                    // The top document line stays on top.
+                    Assert.Equal(100, app.Editor.DocLineFromVisible(app.Editor.FirstVisibleLine));
+                    Assert.True(app.Editor.FirstVisibleLine > 100);
                     app.Click("MiWarp");
-                    Assert.Equal(before, app.View.EnableWarpText);
+                    Assert.Equal(WrapMode.None, app.Editor.WrapMode);
+                    Assert.Equal(100, app.Editor.FirstVisibleLine);
                 }
             });
         }
@@ -132,9 +141,9 @@ namespace ZLogMonitor.Tests
             using (ZHighlighter highlighter = new ZHighlighter())
             {
                 List<ZHighlighter.IndicatorMatches> matches = await highlighter.StartHighlightAsync(text);
-                Assert.Equal(new[] { ZHighlighter.LineType.Error, ZHighlighter.LineType.Warn, ZHighlighter.LineType.Error },
+                Assert.Equal(new[] { ZHighlighter.LineType.Error, ZHighlighter.LineType.Warn, ZHighlighter.LineType.Error, ZHighlighter.LineType.Warn },
                     matches.Select(m => m.LType).ToArray());
-                Assert.Equal(text.IndexOf("an ERROR"), matches[0].Start);
+                Assert.Equal(text.IndexOf("ERROR"), matches[0].Start);
                 // A second scan covers only what was appended since.
                 Assert.Empty(await highlighter.StartHighlightAsync(text + "more\n"));
             }

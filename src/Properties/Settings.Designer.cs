@@ -132,7 +132,7 @@ namespace ZLogMonitor.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("^.*(error|exception|fatal).*$")]
+        [global::System.Configuration.DefaultSettingValueAttribute("error|exception|fatal")]
         public string ErrorRegex {
             get {
                 return ((string)(this["ErrorRegex"]));
@@ -144,7 +144,7 @@ namespace ZLogMonitor.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("^.*warn.*$")]
+        [global::System.Configuration.DefaultSettingValueAttribute("warn")]
         public string WarnRegex {
             get {
                 return ((string)(this["WarnRegex"]));
