@@ -100,16 +100,22 @@ namespace ZLogMonitor.Common
                 Filename  = filename;
             }
 
+            /// <summary>
+            /// A poll that fails (the file held by another program, say) is logged and the next
+            /// one tries again.
+            /// </summary>
             public void Poll(int pollMs)
             {
-                try
+                while ( !Cancel.Token.WaitHandle.WaitOne(pollMs) )
                 {
-                    while ( !Cancel.Token.WaitHandle.WaitOne(pollMs) )
+                    try
+                    {
                         Check();
-                }
-                catch (Exception ex)
-                {
-                    _Log.Error("monitor stopped: " + Filename, ex);
+                    }
+                    catch (Exception ex)
+                    {
+                        _Log.Error("monitor poll failed: " + Filename, ex);
+                    }
                 }
             }
 
