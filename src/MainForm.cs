@@ -39,7 +39,7 @@ namespace ZLogMonitor.Gui
             base.Dispose(disposing);
         }
 
-        public ZLogView LogViewer         { get; }
+        public ZLogView LogViewer         { get { return _LogViewer; } }
 
         private void MainForm_Load(object sender, EventArgs e)
         {
@@ -217,6 +217,8 @@ namespace ZLogMonitor.Gui
                 _Preferences.Reload();
                 _Preferences.Add(_PrefFile);
                 _Preferences.Save();
+                // Saved once: exit with the start page shown leaves the closed file's place.
+                _PrefFile                = null;
             }
             // Monitoring is stopped before clearing so no update from the file arrives into an
             // emptied view.

@@ -561,20 +561,20 @@ namespace ZLogMonitor.Gui
     }
 
     /// <summary>
-    /// The task only hops onto a worker to clear the state, then all control work is marshalled
-    /// back with Invoke. _HighliteStartPos is touched from both threads.
+    /// The task only hops onto a worker, then the state and all control work are marshalled
+    /// back with Invoke, so _HighliteStartPos is touched from the UI thread only.
     /// </summary>
     public Task Higlight(string text)
     {
       return Task.Run(() =>
       {
-        _HighliteText = text;
-        _HighliteStartPos.Clear();
-        // No hit is current yet, so HighlightGotoNext first moves to the first hit.
-        _LastHighliteIndex = -1;
-
         _Sct.Invoke(new MethodInvoker(() =>
         {
+          _HighliteText = text;
+          _HighliteStartPos.Clear();
+          // No hit is current yet, so HighlightGotoNext first moves to the first hit.
+          _LastHighliteIndex = -1;
+
           _Sct.MarkerDeleteAll(_MAKRER_HIGHLIGHT);
           _Sct.IndicatorCurrent = _HIGHLIGHT_INDICATOR;
           _Sct.IndicatorClearRange(0, _Sct.TextLength);
@@ -600,6 +600,9 @@ namespace ZLogMonitor.Gui
       {
         _Sct.ClearAll();
       }
+      // The hits of the old text are gone with it; text loaded next is searched anew.
+      _HighliteStartPos.Clear();
+      _LastHighliteIndex = -1;
     }
 
     //********************************
@@ -623,6 +626,9 @@ namespace ZLogMonitor.Gui
         _Sct.AppendText("virtual clear: log buffer was cleared only in the viewer.\n");
         GoToEnd();
       }
+      // As in Clear: the old hits went with the text, later lines bring their own.
+      _HighliteStartPos.Clear();
+      _LastHighliteIndex = -1;
     }
 
     /// <summary>
@@ -812,7 +818,7 @@ namespace ZLogMonitor.Gui
         _Highliter.Dispose();
         _Sct.Dispose();
         // _CurrentFont is null until the theme or zoom has been set at least once.
-        _CurrentFont.Dispose();
+        _CurrentFont?.Dispose();
       }
       base.Dispose(disposing);
     }

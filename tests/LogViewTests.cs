@@ -7,6 +7,7 @@ using ScintillaNET;
 using Xunit;
 using ZLogMonitor.Gui;
 using ZLogMonitor.Gui.Helper;
+using ZLogMonitor.Properties;
 
 namespace ZLogMonitor.Tests
 {
@@ -52,6 +53,12 @@ namespace ZLogMonitor.Tests
                     Assert.False(app.View.HighlightGotoNext());
                     Assert.True(app.View.HighlightGotoPrevious());
                     Assert.Equal(first, app.Editor.CurrentPosition);
+                    // A replaced file is read anew: only its own hits are walked, from the first.
+                    File.WriteAllText(app.LogFile, "x\nhit\n");
+                    Ui.WaitFor(() => app.Editor.Text == "x\nhit\n");
+                    Assert.True(app.View.HighlightGotoNext());
+                    Assert.Equal(2, app.Editor.CurrentPosition);
+                    Assert.False(app.View.HighlightGotoNext());
                 }
             });
         }
@@ -146,6 +153,19 @@ namespace ZLogMonitor.Tests
                 Assert.Equal(text.IndexOf("ERROR"), matches[0].Start);
                 // A second scan covers only what was appended since.
                 Assert.Empty(await highlighter.StartHighlightAsync(text + "more\n"));
+            }
+            // Both patterns empty: no line is coloured.
+            string error = Settings.Default.ErrorRegex, warn = Settings.Default.WarnRegex;
+            Settings.Default.ErrorRegex = Settings.Default.WarnRegex = "";
+            try
+            {
+                using (ZHighlighter highlighter = new ZHighlighter())
+                    Assert.Empty(await highlighter.StartHighlightAsync(text));
+            }
+            finally
+            {
+                Settings.Default.ErrorRegex = error;
+                Settings.Default.WarnRegex = warn;
             }
             Ui.Run(() =>
             {

@@ -36,6 +36,8 @@ namespace ZLogMonitor.Tests
                 }
                 // Exit keeps the window's place for the next start.
                 Assert.StartsWith("60;70;700;600", Settings.Default.FormMainPos);
+                // A view closed before it got a theme.
+                new ZLogView().Dispose();
             });
         }
 

@@ -51,8 +51,7 @@ namespace ZLogMonitor.Gui.Helper
 
             if (!string.IsNullOrEmpty(Settings.Default.ErrorRegex))
             {
-                // Named groups tell the two patterns apart. If both settings are empty, the empty
-                // pattern matches at every position.
+                // Named groups tell the two patterns apart.
                 regExStr = $"(?<error>({Settings.Default.ErrorRegex}))";
             }
 
@@ -63,11 +62,15 @@ namespace ZLogMonitor.Gui.Helper
                 regExStr += $"(?<warn>({Settings.Default.WarnRegex}))";
             }
 
+            // With both settings empty nothing is marked: this pattern never matches.
+            if (string.IsNullOrEmpty(regExStr))
+                regExStr = "(?!)";
+
             return new Regex(regExStr, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
         }
 
         [SuppressMessage("Style", "IDE0018:Inlinevariablendeklaration", Justification = "<Pending>")]
-        private List<IndicatorMatches> HighlightErrorAndWarn(string text, Regex regexLineHighlight)
+        private List<IndicatorMatches> HighlightErrorAndWarn(string text, Regex regexLineHighlight, CancellationToken token)
         {
             _Log.Debug("Start background syntax highlighting");
 
@@ -86,7 +89,7 @@ namespace ZLogMonitor.Gui.Helper
                 {
                     // A newer StartHighlightAsync call or Reset cancels this scan; a partial
                     // result is dropped so no half set gets applied.
-                    if (_LineHighlightCancelSource == null || _LineHighlightCancelSource.Token.IsCancellationRequested)
+                    if (_LineHighlightCancelSource == null || token.IsCancellationRequested)
                     {
                         _Log.Error("Background scan canceled!");
                         m.Clear();
@@ -110,9 +113,12 @@ namespace ZLogMonitor.Gui.Helper
                     m.Add(indMatches);
                 }
 
-                // Set only after a full scan; a cancelled scan leaves the offset unchanged so the
-                // same range is scanned again.
-                _lastPosHighlighting = text.Length;
+                // Set only after a full scan; a cancelled scan, also one cancelled after its last
+                // match, leaves the offset unchanged so the same range is scanned again.
+                if (token.IsCancellationRequested)
+                    m.Clear();
+                else
+                    _lastPosHighlighting = text.Length;
                 return m;
             }
         }
@@ -129,7 +135,10 @@ namespace ZLogMonitor.Gui.Helper
 
             // Rebuilt on every call so changes to the regex settings take effect on the next scan.
             Regex regexLineHighlight = BuildRegex();
-            return Task.Run(() => HighlightErrorAndWarn(text, regexLineHighlight), _LineHighlightCancelSource.Token);
+            // The scan checks its own token: the field already holds a newer source when a later
+            // call cancels this one.
+            CancellationToken token = _LineHighlightCancelSource.Token;
+            return Task.Run(() => HighlightErrorAndWarn(text, regexLineHighlight, token), token);
         }
 
         public void HighlightLines(Scintilla sctEditor, List<IndicatorMatches> matches, int errorIndNum,
