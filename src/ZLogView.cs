@@ -61,7 +61,7 @@ namespace ZLogMonitor.Gui
     private static readonly int _MARGIN_SPACE = 2;
     private static readonly int _MARGIN_SEPERATOR = 3;
 
-    private static readonly int _MAKRER_HIGHLIGHT = 5;
+    private static readonly int _MARKER_HIGHLIGHT = 5;
 
     private ZHighlighter _Highliter;
     #endregion
@@ -129,8 +129,8 @@ namespace ZLogMonitor.Gui
 
       // Zoom is in points added to the default style size, so the measuring font tracks the
       // displayed size. For example, size 10 at zoom +2 gives 12.
-      float _FontSize = _Sct.Styles[Style.Default].Size + _Sct.Zoom;
-      _CurrentFont = new Font(_Theme.TextFont.Name, _FontSize);
+      float fontSize = _Sct.Styles[Style.Default].Size + _Sct.Zoom;
+      _CurrentFont = new Font(_Theme.TextFont.Name, fontSize);
     }
 
     private void Sct_ZoomChanged(object sender, EventArgs e)
@@ -186,7 +186,7 @@ namespace ZLogMonitor.Gui
           }
         default:
           break;
-      };
+      }
 
     }
 
@@ -261,7 +261,7 @@ namespace ZLogMonitor.Gui
         //*********************************
         //* marker
         //*********************************
-        var MarkerHighLight = _Sct.Markers[_MAKRER_HIGHLIGHT];
+        var MarkerHighLight = _Sct.Markers[_MARKER_HIGHLIGHT];
         MarkerHighLight.SetBackColor(_Theme.LineNumBackColor);
         MarkerHighLight.SetForeColor(_Theme.MarkerForeColor);
 
@@ -311,8 +311,8 @@ namespace ZLogMonitor.Gui
         // With wrapping, the last document line can span several visual lines, so the caret goes
         // to the text end. Without wrapping, it goes to the start of the last line, which keeps
         // the horizontal scroll at column 0.
-        int LinesVisible = _Sct.Lines.Count;
-        if (LinesVisible > 0)
+        int LineCount = _Sct.Lines.Count;
+        if (LineCount > 0)
         {
           if (EnableWarpText)
           {
@@ -320,8 +320,7 @@ namespace ZLogMonitor.Gui
           }
           else
           {
-            Line lastspot = _Sct.Lines[LinesVisible - 1];
-            _Sct.GotoPosition(lastspot.Position);
+            _Sct.GotoPosition(_Sct.Lines[LineCount - 1].Position);
           }
 
         }
@@ -339,14 +338,13 @@ namespace ZLogMonitor.Gui
       }
     }
 
-    private SizeF GetTextSize(string Text)
+    private SizeF GetTextSize(string text)
     {
       using (Image image = new Bitmap(1, 1))
       {
         using (Graphics g = Graphics.FromImage(image))
         {
-          SizeF textSize = g.MeasureString(Text, _CurrentFont);
-          return textSize;
+          return g.MeasureString(text, _CurrentFont);
         }
       }
     }
@@ -356,8 +354,7 @@ namespace ZLogMonitor.Gui
       // A trailing space is measured as padding so the widest line number does not touch the
       // margin edge.
       string Zeilen = _Sct.Lines.Count.ToString() + " ";
-      SizeF textSize = GetTextSize(Zeilen);
-      _Sct.Margins[_MARGIN_LINENUMBERS].Width = (int)textSize.Width;
+      _Sct.Margins[_MARGIN_LINENUMBERS].Width = (int)GetTextSize(Zeilen).Width;
     }
 
     public void OpenLogfile(string logfile, ZLogMaxsize maxLoadSize)
@@ -523,8 +520,8 @@ namespace ZLogMonitor.Gui
 
       // DoHighlite changes the target range. The caller's target is saved and restored in finally,
       // so a FindNext/FindPrevious pair is not disturbed.
-      int SizeStart = _Sct.TargetStart;
-      int SizeEnd = _Sct.TargetEnd;
+      int OldTargetStart = _Sct.TargetStart;
+      int OldTargetEnd = _Sct.TargetEnd;
 
       try
       {
@@ -550,8 +547,8 @@ namespace ZLogMonitor.Gui
       finally
       {
         // Restore changed properties 
-        _Sct.TargetStart = SizeStart;
-        _Sct.TargetEnd = SizeEnd;
+        _Sct.TargetStart = OldTargetStart;
+        _Sct.TargetEnd = OldTargetEnd;
       }
     }
 
@@ -575,7 +572,7 @@ namespace ZLogMonitor.Gui
           // No hit is current yet, so HighlightGotoNext first moves to the first hit.
           _LastHighliteIndex = -1;
 
-          _Sct.MarkerDeleteAll(_MAKRER_HIGHLIGHT);
+          _Sct.MarkerDeleteAll(_MARKER_HIGHLIGHT);
           _Sct.IndicatorCurrent = _HIGHLIGHT_INDICATOR;
           _Sct.IndicatorClearRange(0, _Sct.TextLength);
 
@@ -647,7 +644,7 @@ namespace ZLogMonitor.Gui
         ViewState viewState = GetViewState();
         // Autoscroll must be read before AppendText, because appending can raise UpdateUI, which
         // recomputes _Autoscroll from the new scroll state.
-        var v = _Autoscroll;
+        bool WasAutoscroll = _Autoscroll;
 
         // The old text length is the start offset for highlighting, so only the appended delta is
         // searched. For example, with 1000 chars shown and a 200-char delta, DoHighlite scans
@@ -658,7 +655,7 @@ namespace ZLogMonitor.Gui
 
         DoHighlite(LastLength);
 
-        if (v)
+        if (WasAutoscroll)
         {
           GoToEnd();
         }
@@ -671,27 +668,25 @@ namespace ZLogMonitor.Gui
 
         OnTextChange?.Invoke(this, new ZLogEvent() { Text = pDelta });
         ResizeLineNumberMargin();
-      };
+      }
 
       OnBackgroundTaskStart?.Invoke(this, new ZLogEvent() { Text = "syntax highlighting starting.." });
 
       // The whole text is analysed, not just the delta. ConfigureAwait(true) resumes on the UI
       // thread, which HighlightLines needs to touch the Scintilla control.
-      List<ZHighlighter.IndicatorMatches> m = await _Highliter.StartHighlightAsync(_Sct.Text).ConfigureAwait(true);
+      List<ZHighlighter.IndicatorMatches> matches = await _Highliter.StartHighlightAsync(_Sct.Text).ConfigureAwait(true);
 
-      _Highliter.HighlightLines(_Sct, m, _ERROR_INDICATOR, _WARN_INDICATOR);
+      _Highliter.HighlightLines(_Sct, matches, _ERROR_INDICATOR, _WARN_INDICATOR);
       OnBackgroundTaskEnd?.Invoke(this, new ZLogEvent() { Text = "syntax highlighting finish" });
     }
 
     private bool DetectAutoscroll()
     {
-      bool Scrolled = CommonUtil.IsVScrollBarAtEnd(_Sct.Handle);
+      bool ScrolledToEnd = CommonUtil.IsVScrollBarAtEnd(_Sct.Handle);
 
       // Autoscroll counts only when both the caret is on the last line and the vertical scrollbar
       // is at its end.
-      bool CheckAutoscroll = (_Sct.CurrentLine + 1) == _Sct.Lines.Count && Scrolled;
-
-      return CheckAutoscroll;
+      return (_Sct.CurrentLine + 1) == _Sct.Lines.Count && ScrolledToEnd;
     }
 
     #region Properties
