@@ -83,17 +83,16 @@ namespace ZLogMonitor.Gui.Helper
                     _lastPosHighlighting = 0;
                 }
 
-                List<IndicatorMatches> m = new List<IndicatorMatches>();
-                var ma = regexLineHighlight.Matches(text, _lastPosHighlighting);
-                foreach (Match match in ma)
+                List<IndicatorMatches> matches = new List<IndicatorMatches>();
+                foreach (Match match in regexLineHighlight.Matches(text, _lastPosHighlighting))
                 {
                     // A newer StartHighlightAsync call or Reset cancels this scan; a partial
                     // result is dropped so no half set gets applied.
                     if (_LineHighlightCancelSource == null || token.IsCancellationRequested)
                     {
                         _Log.Error("Background scan canceled!");
-                        m.Clear();
-                        return m;
+                        matches.Clear();
+                        return matches;
                     }
 
                     IndicatorMatches indMatches;
@@ -110,16 +109,16 @@ namespace ZLogMonitor.Gui.Helper
 
                     indMatches.Start = match.Index;
                     indMatches.Length = match.Length;
-                    m.Add(indMatches);
+                    matches.Add(indMatches);
                 }
 
                 // Set only after a full scan; a cancelled scan, also one cancelled after its last
                 // match, leaves the offset unchanged so the same range is scanned again.
                 if (token.IsCancellationRequested)
-                    m.Clear();
+                    matches.Clear();
                 else
                     _lastPosHighlighting = text.Length;
-                return m;
+                return matches;
             }
         }
 
@@ -149,9 +148,9 @@ namespace ZLogMonitor.Gui.Helper
             if (matches == null)
                 return;
 
-            foreach (var matche in matches)
+            foreach (var match in matches)
             {
-                switch (matche.LType)
+                switch (match.LType)
                 {
                     case LineType.Error:
                         sctEditor.IndicatorCurrent = errorIndNum;
@@ -161,10 +160,10 @@ namespace ZLogMonitor.Gui.Helper
                         break;
                 }
 
-                int linePosStart = sctEditor.LineFromPosition(matche.Start);
+                int line = sctEditor.LineFromPosition(match.Start);
                 // Highlights the whole line holding the match start, not just the matched
                 // characters.
-                sctEditor.IndicatorFillRange(sctEditor.Lines[linePosStart].Position, sctEditor.Lines[linePosStart].Length);
+                sctEditor.IndicatorFillRange(sctEditor.Lines[line].Position, sctEditor.Lines[line].Length);
             }
         }
 
