@@ -15,7 +15,7 @@ namespace ZLogMonitor.Gui
 {
     public partial class MainForm : Form
     {
-        private static readonly ILog _Log    = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        private static readonly ILog _Log    = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private ZLogView _LogViewer;
         private Pref.ZLogPreferences _Preferences;
         private Pref.ZLogPrefFile _PrefFile;
@@ -45,10 +45,10 @@ namespace ZLogMonitor.Gui
         {
             _Log.Info("start main form");
             //__ add drop
-            _DragDropHelper = new ZLogMonitor.Common.DragDropHelper();
+            _DragDropHelper = new Common.DragDropHelper();
             _DragDropHelper.OnFileDrop += DragDropHelper_OnFileDrop;
             //___________________ init home screen
-            _HomeScreen                = new Gui.Wpf.WpfStartPageHost();
+            _HomeScreen                = new Wpf.WpfStartPageHost();
             _HomeScreen.OnOpenFile    += HomeScreen_OnOpenFile;
             panelHost.Controls.Add(_HomeScreen);
             //___________________Read from last session
@@ -154,8 +154,7 @@ namespace ZLogMonitor.Gui
         //_____________________ drag drop
         private void DragDropHelper_OnFileDrop(object sender, EventArgs e)
         {
-            Common.DragDropHelper thiS = (Common.DragDropHelper) sender;
-            string[]   files           = thiS.DropedFiles;
+            string[]   files           = ((Common.DragDropHelper) sender).DropedFiles;
             // Closing the current file first stores its window position before the dropped file
             // replaces it.
             if ( files.Length > 0 )
@@ -627,12 +626,12 @@ namespace ZLogMonitor.Gui
         {
             // Clicks do nothing while the start page is shown and no file is loaded.
             if ( _LogViewer.Visible )
-            if ( _LogViewer?.FileInfo?.FullName != null )
+            if ( _LogViewer.FileInfo?.FullName != null )
             {
                 // Explorer's /select switch opens the containing folder with the file selected;
                 // quotes keep paths with spaces intact.
-                string argument           = "/select, \"" + _LogViewer?.FileInfo?.FullName + "\"";
-                System.Diagnostics.Process.Start("explorer.exe", argument);
+                string argument           = "/select, \"" + _LogViewer.FileInfo.FullName + "\"";
+                Process.Start("explorer.exe", argument);
             }
         }
     }
