@@ -31,9 +31,9 @@ namespace ZLogMonitor.Gui.Wpf
         /// </summary>
         public Action<StartPageResult> OnOpenFile;
 
-        private void DoOpenFile(CtxWpfStartPage startPage, StartPageResult resutl)
+        private void DoOpenFile(CtxWpfStartPage startPage, StartPageResult result)
         {
-            OnOpenFile?.Invoke(resutl);
+            OnOpenFile?.Invoke(result);
         }
 
         /// <summary>

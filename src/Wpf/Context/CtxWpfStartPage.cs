@@ -88,12 +88,12 @@ namespace ZLogMonitor.Gui.Wpf.Context
         public void LoadItems(ZLogPreferences pref)
         {
             _pref = pref;
-            var sortedArrayAsList = new System.Collections.Generic.List<ZLogPrefFile>(_pref.Preferences.History);
+            var sortedHistory = new System.Collections.Generic.List<ZLogPrefFile>(_pref.Preferences.History);
             // Compares the second item to the first, so the newest LastOpen comes first.
-            sortedArrayAsList.Sort((ZLogPrefFile emp1, ZLogPrefFile emp2) => emp2.LastOpen.CompareTo(emp1.LastOpen));
+            sortedHistory.Sort((ZLogPrefFile file1, ZLogPrefFile file2) => file2.LastOpen.CompareTo(file1.LastOpen));
 
             FileEntries.Clear();
-            foreach (ZLogPrefFile zLogPrefFile in sortedArrayAsList)
+            foreach (ZLogPrefFile zLogPrefFile in sortedHistory)
             {
                 CtxFileInfoItem item = new CtxFileInfoItem();
                 item.Initialize(this, zLogPrefFile.Filename, zLogPrefFile.LastOpen);
