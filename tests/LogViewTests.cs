@@ -12,7 +12,7 @@ using ZLogMonitor.Properties;
 namespace ZLogMonitor.Tests
 {
     /// <summary>
-    /// The jobs of the log view, on a log opened in the main window.
+    /// What the log view does, on a log opened in the main window.
     /// </summary>
     public class LogViewTests
     {

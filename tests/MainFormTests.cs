@@ -13,7 +13,7 @@ using ZLogMonitor.Properties;
 namespace ZLogMonitor.Tests
 {
     /// <summary>
-    /// The jobs of the main window, started and driven as a person does through its menus.
+    /// What the main window does, started and driven as a person does through its menus.
     /// </summary>
     public class MainFormTests
     {
